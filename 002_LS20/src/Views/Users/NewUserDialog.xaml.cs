@@ -1,0 +1,17 @@
+using System.Windows;
+using LS20.Services;
+using Telerik.Windows.Controls;
+
+namespace LS20.Views.Users
+{
+    /// <summary>
+    ///     Interaction logic for NewUserDialog.xaml
+    /// </summary>
+    public partial class NewUserDialog : RadWindow
+    {
+        /// <summary>
+        /// Builds the name, user name, password and level controls from NewUserDialog.xaml.
+        /// </summary>
+        public NewUserDialog() => InitializeComponent();
+    }
+}
