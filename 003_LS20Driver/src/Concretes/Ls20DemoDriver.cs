@@ -333,9 +333,9 @@ namespace LS20Driver.Concretes
 			{
 				// Worked example: 1266 / 0.54 is about 2344.4 and rounds to 2344 for a 10 ml
 				// syringe. 1266 / 1.78 is about 711.2 and rounds to 711 for other sizes.
-				var size = Math.Round(1266d);
+				var size = System.Math.Round(1266d);
 				var dilutionFactor = this.SyringeSize == 10 ? 0.54 : 1.78;
-				return new double[] { size, size, size, size, size, Math.Round(size / dilutionFactor), 0, 0 };
+				return new double[] { size, size, size, size, size, System.Math.Round(size / dilutionFactor), 0, 0 };
 			}
 
 			// The upper bound of Random.Next is exclusive, so the last channel is always 0.
