@@ -586,9 +586,9 @@ namespace LS20Driver.Concretes
                     nextAddress++;
                 }
 
-                // Each string starts in the register right after the previous one, with no
-                // separator between them.
-                beginningAddress += (ushort)(nextAddress - beginningAddress);
+                // Each string has a slot of two registers (four characters), as the reads expect;
+                // a longer string's extra register is overwritten by the next string.
+                beginningAddress += 2;
             }
         }
     }
