@@ -2,10 +2,8 @@ using System.Diagnostics;
 using System.Threading;
 using System.Windows;
 using System.Windows.Input;
-using LS20.Driver.Core;
-using LS20.UI.Core;
+using LS20.ExtensionMethods;
 using LS20.Views.MainWindow;
-using LS20.Views.Utility;
 
 namespace LS20
 {

@@ -12,7 +12,7 @@ namespace LS20.ExtensionMethods
 		/// Comma-separated sizes, parsed with the invariant culture, so "." is always the decimal
 		/// point.
 		/// </summary>
-		public static string CreateChannelLabel(string set)
+		public static string CreateChannelLabel(this string set)
 		{
 			return CreateChannelLabel(set.Split(','));
 		}

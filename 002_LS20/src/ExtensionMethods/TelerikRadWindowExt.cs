@@ -6,7 +6,7 @@ namespace LS20.ExtensionMethods
 {
     public static class TelerikRadWindowExt
     {
-        public static void ShowDialogWithMainWindow(this RadWindow dialog, bool model)
+        public static void ShowDialogWithMainWindow(this RadWindow dialog, bool model = true)
         {
             dialog.ShowDialogWithParent(Application.Current.MainWindow, model);
         }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Threading.Tasks;
-using LS20.Helpers;
 using LS20.ViewModels.Recipes;
 using LS20.ViewModels.Sample;
 using LS20.Views.MainWindow;
@@ -480,7 +479,7 @@ namespace LS20.ViewModels
             return SyringeSize;
         }
 
-        public void InitDemoMode(int i)
+        public void InitDemoMode(int i = 0)
         {
             if (Ls20Driver is Ls20DemoDriver demo)
             {
@@ -512,7 +511,7 @@ namespace LS20.ViewModels
             return true;
         }
 
-        public async Task<double[][]> NewSampleRun(int samples, int sampleVolume, int prime, SubSampleCompleteEventHandler subSampleComplete, FullSampleCompleteEventHandler fullSampleComplete)
+        public async Task<double[][]> NewSampleRun(int samples, int sampleVolume, int prime = 0, SubSampleCompleteEventHandler subSampleComplete = null, FullSampleCompleteEventHandler fullSampleComplete = null)
         {
             // Status returns to Idle only if the driver call completes without throwing.
             DeviceStatus = DeviceStatusView.Sampling;

@@ -435,6 +435,19 @@ namespace LS20.Models.Recipe
             }
         }
 
+        /// <summary>
+        /// Sets every DataMember property to its DefaultValueAttribute, or to 0, false or null where
+        /// it has none, as ParseFile does for a key missing from the file.
+        /// </summary>
+        public void SetDefaultValues()
+        {
+            foreach (var prop in typeof(Recipe).GetProperties().Where(p => p.IsDefined(typeof(DataMemberAttribute), true)))
+            {
+                var defaultValue = (DefaultValueAttribute) TypeDescriptor.GetProperties(this)[prop.Name].Attributes[typeof(DefaultValueAttribute)];
+                prop.SetValue(this, defaultValue?.Value, null);
+            }
+        }
+
         public async Task<bool> SaveFile(FileInfo filePat)
         {
             // FileMode.Create truncates an existing file as soon as it is opened, so the previous

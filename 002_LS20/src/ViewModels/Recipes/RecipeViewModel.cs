@@ -13,7 +13,6 @@ using LS20.Models.AuditTrail;
 using LS20.Models.Database;
 using LS20.Models.Recipe;
 using LS20.Properties;
-using LS20.Tables;
 using LS20.ViewModels.AuditTrail;
 using LS20.Views.Recipes.Editor;
 using Lorledor.Ui;
@@ -2505,6 +2504,15 @@ namespace LS20.ViewModels.Recipes
             UnsavedChanges = false;
             AuditTrailViewModel.LogEntry(AuditTrailMessage.RecipeEdited, DisplayName);
             RecipeUpdated?.Invoke(this, true);
+        }
+
+        /// <summary>
+        /// Removes the recipe from the database.
+        /// </summary>
+        public void DeleteRecipe()
+        {
+            database.Recipes.Remove(recipe);
+            database.SaveChanges();
         }
 
         /// <summary>

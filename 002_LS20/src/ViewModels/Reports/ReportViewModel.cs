@@ -9,6 +9,7 @@ using LS20.Enums;
 using LS20.Models.Alarms;
 using LS20.Models.Database;
 using LS20.Models.Report;
+using JetBrains.Annotations;
 using LS20.Properties;
 using LS20.ViewModels.AuditTrail;
 using LS20.ViewModels.Recipes;
@@ -21,7 +22,7 @@ namespace LS20.ViewModels.Reports
 	/// <summary>
 	/// Holds one Report row and its ReportData. One constructor wraps a stored report. The other
 	/// three build a new report from a sample run, a standardization test or the audit log, and
-	/// hand it to the database context. Nothing in this class commits the context.
+	/// hand it to the database context. Only DeleteReport commits the context.
 	/// </summary>
 	public class ReportViewModel : INotifyPropertyChanged
 	{
@@ -401,6 +402,16 @@ namespace LS20.ViewModels.Reports
 		public double[] FullChannelSizes => JsonConvert.DeserializeObject<double[]>(report.ReportData.FullChannelSizes);
 
 		public ObservableCollection<AuditTrailEntryViewModel> AuditTrails => JsonConvert.DeserializeObject<ObservableCollection<AuditTrailEntryViewModel>>(report.ReportData.AuditTrails);
+
+		/// <summary>
+		/// Removes the stored report, both halves of its row, and saves.
+		/// </summary>
+		public void DeleteReport()
+		{
+			this.database.Remove(this.report.ReportData);
+			this.database.Remove(this.report);
+			this.database.SaveChanges();
+		}
 
 		/// <summary>
 		/// Rebuilds the view model from a stored Report. It only copies header columns into the

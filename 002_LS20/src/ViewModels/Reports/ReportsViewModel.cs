@@ -9,8 +9,6 @@ using System.Windows;
 using System.Windows.Input;
 using LS20.Enums;
 using LS20.ExtensionMethods;
-using LS20.Reports.GeneralReports;
-using LS20.Reports.TestReports;
 using LS20.ViewModels;
 using LS20.ViewModels.AuditTrail;
 using LS20.ViewModels.Users;
@@ -22,7 +20,6 @@ using Microsoft.EntityFrameworkCore;
 using Telerik.Windows.Documents.Fixed;
 using Application = System.Windows.Application;
 using Telerik.Reporting;
-using LS20.Reports;
 
 namespace LS20.ViewModels.Reports
 {

@@ -1,7 +1,6 @@
 using LS20.Enums;
 using LS20.ExtensionMethods;
 using LS20.Models.AuditTrail;
-using LS20.ViewModels.Config;
 using LS20.Views.MainWindow;
 using LS20Driver.Math;
 using Lorledor.Ui;

@@ -4,7 +4,6 @@ using System.Windows.Input;
 using LS20.Enums;
 using LS20.Models;
 using LS20.Models.AuditTrail;
-using LS20.Models.Standardization;
 using Lorledor.Ui;
 using LS20Driver.Concretes;
 

@@ -489,6 +489,19 @@ namespace LS20.ViewModels.Users
                 dbUser.Username, dbUser.UserLevel);
         }
 
+        internal void EditUser(string firstName, string lastName, UserLevels userLevel, string userName)
+        {
+            var dbUser = this.database.Users.First(x => x.Username == userName);
+            dbUser.FirstName = firstName;
+            dbUser.LastName = lastName;
+            dbUser.UserLevel = userLevel;
+            this.database.SaveChanges();
+
+            // UserViewModel copies the entity when it is made, so the edited user gets a new one.
+            this.Users[this.Users.IndexOf(this.GetUser(userName))] = new UserViewModel(dbUser);
+            this.logger.StoreEntry(this.CurrentUser.Username, AuditTrailMessage.UserEdited, dbUser.Username, dbUser.UserLevel);
+        }
+
         internal void UnlockUser(UserViewModel userViewModel)
         {
             // Clears the lock and the unlock time only. The failed-login counter was already reset

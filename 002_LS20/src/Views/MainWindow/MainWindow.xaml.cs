@@ -1,5 +1,3 @@
-using LS20.Controls;
-using LS20.Objects;
 using LS20.ViewModels;
 using Lorledor.Ui.LorledorWindow;
 using Telerik.Windows.Controls;

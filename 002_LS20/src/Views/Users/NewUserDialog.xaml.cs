@@ -1,5 +1,4 @@
 using System.Windows;
-using LS20.Services;
 using Telerik.Windows.Controls;
 
 namespace LS20.Views.Users
