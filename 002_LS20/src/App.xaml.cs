@@ -39,7 +39,7 @@ namespace LS20
                 CommandManager.RegisterClassCommandBinding
                 (
                     typeof(Window),
-                    new CommandBinding(ApplicationCommands.Help, (_, __) => Process.Start("LS Cal Tool Software User Guide.pdf"))
+                    new CommandBinding(ApplicationCommands.Help, (_, __) => Process.Start(new ProcessStartInfo("LS Cal Tool Software User Guide.pdf") { UseShellExecute = true }))
                 );
                 window = new MainWindow();
                 window.ShowInTaskBar();

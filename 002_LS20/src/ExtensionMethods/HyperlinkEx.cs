@@ -15,7 +15,8 @@ namespace LS20.ExtensionMethods
 			{
 				StartInfo = new ProcessStartInfo
 				{
-					FileName = NavigateUri.AbsoluteUri
+					FileName = NavigateUri.AbsoluteUri,
+					UseShellExecute = true
 				}
 			};
 			process.Start();
