@@ -85,6 +85,7 @@ namespace Telerik.Windows.Controls
     }
 
     /// <summary>A data grid with a Telerik-shaped SelectionChanged, Items and OnPropertyChanged.</summary>
+    [ContentProperty("Columns")]
     public class RadGridView : DataGrid, INotifyPropertyChanged
     {
         public RadGridView()
