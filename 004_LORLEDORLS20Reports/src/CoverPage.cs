@@ -84,11 +84,7 @@ namespace LORLEDOR.LS20.Reports
         private void InitializeComponent()
         {
             ((ISupportInitialize)this).BeginInit();
-            this.pictureBox1.Name = "pictureBox1";
-            this.pictureBox1.MimeType = "image/png";
-            this.pictureBox1.Value = new ComponentResourceManager(typeof(CoverPage)).GetObject("pictureBox1.Value");
-            PageHeaderSection header = ReportRows.PageHeader("Sample Report", new TextBox { Value = "= Parameters.SoftwareVerValue.Value" }, this.ReportDateValue);
-            header.Items.Add(this.pictureBox1);
+            PageHeaderSection header = ReportRows.SampleReportHeader(this.pictureBox1, this.ReportDateValue);
 
             DetailSection detail = new DetailSection();
             new ReportRows(detail, "detailSection1")

@@ -37,6 +37,20 @@ namespace LORLEDOR.LS20.Reports
             return header;
         }
 
+        /// <summary>
+        /// The page header of the sample reports: the version from the SoftwareVerValue parameter,
+        /// and the logo from CoverPage's resources.
+        /// </summary>
+        internal static PageHeaderSection SampleReportHeader(PictureBox logo, TextBox reportDateValue)
+        {
+            logo.Name = "pictureBox1";
+            logo.MimeType = "image/png";
+            logo.Value = new System.ComponentModel.ComponentResourceManager(typeof(CoverPage)).GetObject("pictureBox1.Value");
+            PageHeaderSection header = PageHeader("Sample Report", new TextBox { Value = "= Parameters.SoftwareVerValue.Value" }, reportDateValue);
+            header.Items.Add(logo);
+            return header;
+        }
+
         /// <summary>A footer of two sign-off lines, shown when ShowSignOffLines is true.</summary>
         internal static PageFooterSection SignOffFooter()
         {
