@@ -1,6 +1,7 @@
 // Replacement for the NModbus and NModbus.Serial packages (not served here). It holds only the
 // members that LS20Driver calls: a Modbus ASCII master (functions 03, 04 and 06) over a
-// System.IO.Ports.SerialPort. Frames are ':' + hex(address, function, data, LRC) + CR LF.
+// System.IO.Ports.SerialPort. Frames are ':' + hex(address, function, data, LRC) + CR LF. A request
+// with no answer, or with a broken or mismatched one, is sent again up to Transport.Retries times.
 using System;
 using System.Globalization;
 using System.IO.Ports;
@@ -126,7 +127,7 @@ namespace NModbus
                     {
                         return await Task.Run(() => this.SendAndReceive(request)).ConfigureAwait(false);
                     }
-                    catch (TimeoutException) when (attempt < this.transport.Retries)
+                    catch (Exception e) when ((e is TimeoutException || e is System.IO.IOException) && attempt < this.transport.Retries)
                     {
                         await Task.Delay(this.transport.WaitToRetryMilliseconds).ConfigureAwait(false);
                     }
