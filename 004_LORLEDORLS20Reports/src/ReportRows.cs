@@ -108,6 +108,18 @@ namespace LORLEDOR.LS20.Reports
             return this.Next();
         }
 
+        /// <summary>The instrument parameters of the standardization reports, under their title.</summary>
+        internal ReportRows InstrumentParameters(TextBox particleCounter, TextBox serialNumber, TextBox flowRate, TextBox viewVolume, TextBox syringe, TextBox lastCalibrated)
+        {
+            return this.Title("Instrument Parameters")
+                .Pair("Particle Counter:", particleCounter, "ParticleCounterValue")
+                .Pair("Serial Number:", serialNumber, "SerialNumberValue")
+                .Pair("Flow Rate:", flowRate, "FlowRateValue")
+                .Pair("View Volume:", viewVolume, "ViewVolumeValue")
+                .Pair("Syringe:", syringe, "SyringeValue")
+                .Pair("Last Calibrated:", lastCalibrated, "LastCalibratedValue");
+        }
+
         /// <summary>Boxes side by side across the page, as the columns of a table row.</summary>
         internal ReportRows Columns(params TextBox[] boxes)
         {

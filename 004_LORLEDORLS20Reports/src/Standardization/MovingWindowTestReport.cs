@@ -50,13 +50,7 @@ namespace LORLEDOR.LS20.Reports.Standardization
                 .Pair("Lot ID:", this.LotIdValue, "LotIdValue")
                 .Pair("Expiration Date:", this.ExpirationDateValue, "ExpirationDateValue")
                 .Pair("Username:", this.UserNameValue, "UserNameValue")
-                .Title("Instrument Parameters")
-                .Pair("Particle Counter:", this.ParticleCounterValue, "ParticleCounterValue")
-                .Pair("Serial Number:", this.SerialNumberValue, "SerialNumberValue")
-                .Pair("Flow Rate:", this.FlowRateValue, "FlowRateValue")
-                .Pair("View Volume:", this.ViewVolumeValue, "ViewVolumeValue")
-                .Pair("Syringe:", this.SyringeValue, "SyringeValue")
-                .Pair("Last Calibrated:", this.LastCalibratedValue, "LastCalibratedValue")
+                .InstrumentParameters(this.ParticleCounterValue, this.SerialNumberValue, this.FlowRateValue, this.ViewVolumeValue, this.SyringeValue, this.LastCalibratedValue)
                 .Title("Sample Records")
                 .Columns(
                     new TextBox { Name = "SampleNumberLabel", Value = "Sample" },
