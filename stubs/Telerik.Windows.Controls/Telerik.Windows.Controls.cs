@@ -5,6 +5,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.ComponentModel;
+using System.Globalization;
 using System.IO;
 using System.Windows;
 using System.Windows.Controls;
@@ -75,6 +76,16 @@ namespace Telerik.Windows.Controls
         {
             get => this.GetValue(WatermarkContentProperty);
             set => this.SetValue(WatermarkContentProperty, value);
+        }
+    }
+
+    /// <summary>A text box whose Value is its text as a number: null when it is empty or no number.</summary>
+    public class RadNumericUpDown : TextBox
+    {
+        public double? Value
+        {
+            get => double.TryParse(this.Text, NumberStyles.Float, CultureInfo.CurrentCulture, out var value) ? value : null;
+            set => this.Text = Convert.ToString(value, CultureInfo.CurrentCulture);
         }
     }
 

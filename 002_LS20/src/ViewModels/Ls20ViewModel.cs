@@ -736,9 +736,9 @@ namespace LS20.ViewModels
             if (change != null)
             {
                 // A step is applied relative to the height reported by the driver, not to
-                // CurrentHeight.
+                // CurrentHeight, in driver units; the sum is converted to view units.
                 var current = await Ls20Driver.GetPlatformHeight().ConfigureAwait(true);
-                set = change + current;
+                set = (change + current) / platformHeightMultiplier;
             }
 
             await SetPlatformHeight(set.Value).ConfigureAwait(true);
@@ -887,9 +887,9 @@ namespace LS20.ViewModels
 
         private async void SaveSetPointHeight()
         {
-            // Stores the height as reported by the driver.
+            // Stores the height reported by the driver in view units, as SetPlatformHeight takes it.
             var currentSetPoint = await Ls20Driver.GetPlatformHeight().ConfigureAwait(true);
-            SetPointHeight = currentSetPoint;
+            SetPointHeight = currentSetPoint / platformHeightMultiplier;
         }
 
         private async Task<bool> SetUserSizes(double[] sizes)
@@ -954,7 +954,13 @@ namespace LS20.ViewModels
         {
             // The handlers belong to the LsSampleRunViewModel current at call time. Any
             // ResetSampleRun must happen before this call, or results go to the replaced run.
-            return Ls20Driver.NewSampleRun(recipe.Samples, recipe.Volume, recipe.Prime, LsSampleRunViewModel.ProcessNewSubSample, LsSampleRunViewModel.ProcessNewFullSample);
+            // The driver calls them on the thread pool; the run fills bound collections, so they
+            // run on the UI thread.
+            var run = LsSampleRunViewModel;
+            var dispatcher = System.Windows.Application.Current.Dispatcher;
+            return Ls20Driver.NewSampleRun(recipe.Samples, recipe.Volume, recipe.Prime,
+                (s, e) => dispatcher.Invoke(() => run.ProcessNewSubSample(s, e)),
+                (s, e) => dispatcher.Invoke(() => run.ProcessNewFullSample(s, e)));
         }
     }
 }

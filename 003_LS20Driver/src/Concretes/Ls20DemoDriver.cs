@@ -2,6 +2,7 @@ using LS20Driver.Enums;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Threading.Tasks;
 
 namespace LS20Driver.Concretes
@@ -30,10 +31,10 @@ namespace LS20Driver.Concretes
 			string[] options = modelName == "LS-20" ? Ls20ChannelOptions.Ls20Options : Ls60ChannelOptions.Ls60Options;
 			foreach (var option in options)
 			{
-				// This is a substring test, so any option string found inside channelSizes makes
-				// the whole input the user sizes, split on commas. When nothing matches, the first
-				// option set is used instead.
-				if (channelSizes.Contains(option))
+				// The sizes are compared as numbers, so "1,5,10" matches the option "1.0,5.0,10.0";
+				// a match makes the input the user sizes, split on commas. When nothing matches,
+				// the first option set is used instead.
+				if (SameSizes(channelSizes, option))
 				{
 					this.demoUserChannelSizes = channelSizes.Split(',');
 				}
@@ -47,10 +48,9 @@ namespace LS20Driver.Concretes
 					: null;
 			}
 
-			// The 0.05 view volume applies only to LS-60 when channelSizes appears inside the
-			// first LS-60 option string. Every other case, including all LS-20 setups, gets a
-			// volume of 1.
-			if (this.modelName == "LS-60" && options[0].Contains(channelSizes))
+			// The 0.05 view volume applies only to LS-60 when channelSizes are the sizes of the
+			// first LS-60 option. Every other case, including all LS-20 setups, gets a volume of 1.
+			if (this.modelName == "LS-60" && SameSizes(options[0], channelSizes))
 			{
 				this.ViewVolume = 0.05;
 			}
@@ -363,6 +363,19 @@ namespace LS20Driver.Concretes
 		/// The result is cumulative, so channel 3 holds all three inputs and channel 5 holds only
 		/// p3. Worked example: (3500, 1200, 18, 2) gives 4718/6 ≈ 786.3, 1218/6 = 203 and 18/6 = 3.
 		/// </summary>
+		private static bool SameSizes(string first, string second)
+		{
+			return first.Split(',').Select(ToSize).SequenceEqual(second.Split(',').Select(ToSize));
+		}
+
+		/// <summary>
+		/// A size that is no number reads as NaN, which matches no option's size.
+		/// </summary>
+		private static double ToSize(string size)
+		{
+			return double.TryParse(size, NumberStyles.Float, CultureInfo.InvariantCulture, out var value) ? value : double.NaN;
+		}
+
 		private static double[] CalcCounts(double p1, double p2, double p3, int millsPerSample)
 		{
 			return new double[] { 0, 0, 0, (p1 + p2 + p3) / (3 * millsPerSample), (p2 + p3) / (3 * millsPerSample), p3 / (3 * millsPerSample), 0, 0 };

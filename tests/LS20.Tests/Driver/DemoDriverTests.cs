@@ -49,6 +49,17 @@ namespace LS20.Tests.Driver
             Assert.Equal(new[] { 1, 2 }, fullSamples.OrderBy(x => x));
         }
 
+        [Fact]
+        public async Task ChosenChannelSetAsTheSettingsWriteItReachesTheDemoDriver()
+        {
+            // The instrument settings write the chosen set as its label's numbers.
+            var ls20 = LsModbusFactory.ParseConnectionString(DemoConnection("LS-20", "1,5,10,15,25,50,100,200"));
+            var ls60 = LsModbusFactory.ParseConnectionString(DemoConnection("LS-60", "0.1,0.15,0.2,0.25,0.3,0.35,0.4,0.5"));
+
+            Assert.Equal(new[] { 1.0, 5, 10, 15, 25, 50, 100, 200 }, await ls20.GetUserDefinedSizes());
+            Assert.Equal(0.05, await ls60.GetViewVolume());
+        }
+
         [Theory]
         [InlineData("Bogus~LS-20~10 ml~05/01/2025~1.0,2.0~False")]
         [InlineData("Demo~LS-20~10 ml~05/01/2025~1.0,2.0")]

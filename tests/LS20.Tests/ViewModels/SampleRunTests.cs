@@ -57,6 +57,21 @@ namespace LS20.Tests.ViewModels
         }
 
         [Fact]
+        public async Task PlatformStepAndSetPointLandAtTheDriverHeight()
+        {
+            using var ls20 = await Ls20ViewModel.Connect(DemoConnection);
+            await ls20.SetPlatformHeight(1);
+
+            // A small step is 500 driver units: 300 + 500 is 2 in view units (300 each).
+            ls20.ChangePlatformHeightCommand.Execute(Ls20ViewModel.PlatformHeight.LittleStepUp);
+            for (var i = 0; i < 100 && !ls20.IsPlatformStationary; i++) await Task.Delay(50);
+            Assert.Equal(2, ls20.CurrentHeight);
+
+            ls20.SaveSetPointHeightCommand.Execute(null);
+            Assert.Equal(2, ls20.SetPointHeight);
+        }
+
+        [Fact]
         public void ThresholdsAndRatioRaiseAlarmsOnlyWhenCrossed()
         {
             var counts = new double[] { 800, 400, 200, 100, 50, 25, 10, 5 };

@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
 using LS20.Enums;
@@ -23,19 +22,15 @@ public partial class StartSamplePrompt : UserControl, IClosable
         Show(this.Label4Caption, this.Label4, recipe.Label4Label, recipe.Label4, recipe.Label4Requirement);
         Show(this.Label5Caption, this.Label5, recipe.Label5Label, recipe.Label5, recipe.Label5Requirement);
         var container = recipe.RequestContainerVolume ? Visibility.Visible : Visibility.Collapsed;
-        this.ContainerCountCaption.Visibility = this.ContainerCountBox.Visibility = container;
-        this.ContainerSizeCaption.Visibility = this.ContainerSizeBox.Visibility = container;
-        this.ContainerCountBox.Text = Convert.ToString(recipe.ContainerCount, CultureInfo.CurrentCulture);
-        this.ContainerSizeBox.Text = Convert.ToString(recipe.ContainerSize, CultureInfo.CurrentCulture);
+        this.ContainerCountCaption.Visibility = this.ContainerCount.Visibility = container;
+        this.ContainerSizeCaption.Visibility = this.ContainerSize.Visibility = container;
+        this.ContainerCount.Value = recipe.ContainerCount;
+        this.ContainerSize.Value = recipe.ContainerSize;
     }
 
     public event EventHandler<EventArgs> OnClose;
 
     public MessageBoxResult Result { get; private set; } = MessageBoxResult.Cancel;
-
-    public double? ContainerCount => Parse(this.ContainerCountBox.Text);
-
-    public double? ContainerSize => Parse(this.ContainerSizeBox.Text);
 
     private static void Show(TextBlock caption, TextBox box, string label, string previous, RequirementOptions requirement)
     {
@@ -43,9 +38,6 @@ public partial class StartSamplePrompt : UserControl, IClosable
         box.Text = previous;
         caption.Visibility = box.Visibility = requirement == RequirementOptions.NotAvailable ? Visibility.Collapsed : Visibility.Visible;
     }
-
-    private static double? Parse(string text) =>
-        double.TryParse(text, NumberStyles.Float, CultureInfo.CurrentCulture, out var value) ? value : null;
 
     private void Ok_OnClick(object sender, RoutedEventArgs e)
     {
