@@ -12,10 +12,10 @@ namespace LS20.ExtensionMethods
 
 			for (var i = 0; i < collection.Length; i++)
 			{
-				var diff = Math.Abs((long) collection[i] - target);
+				var diff = Math.Abs(collection[i] - target);
 				if (min_diff > diff)
 				{
-					min_diff = (int) diff;
+					min_diff = diff;
 					closest = i;
 				}
 			}

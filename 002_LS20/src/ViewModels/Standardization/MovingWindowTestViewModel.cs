@@ -487,7 +487,7 @@ namespace LS20.ViewModels.Standardization
                 }
             }
 
-            public int SampleNumber { get; }
+            public int SampleNumber { get; set; }
             public int TargetChannel { get; set; }
         }
     }
