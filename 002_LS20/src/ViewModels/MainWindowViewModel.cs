@@ -736,6 +736,9 @@ namespace LS20.ViewModels
       {
         currentRecipe.RecipeUpdated += RecipeUpdated;
         Ls20?.LoadRecipe(currentRecipe);
+        // The next start loads the recipe of this name again.
+        database.AppSettings.LoadedRecipe = currentRecipe.DisplayName;
+        database.SaveChanges();
       }
 
       CurrentRecipe.Label1 = null;

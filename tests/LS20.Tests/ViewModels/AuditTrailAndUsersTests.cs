@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using LS20.Models.AuditTrail;
 using LS20.Models.Database;
@@ -40,6 +41,27 @@ namespace LS20.Tests.ViewModels
             auditTrail.CanManualEnter = false;
 
             Assert.False(auditTrail.ManualEntryCommand.CanExecute("checked the seals"));
+        }
+
+        [Fact]
+        public void PermissionsFollowTheCurrentUsersLevel()
+        {
+            using var database = LsDatabase.Open(true);
+            var users = new UsersViewModel(database, new AuditTrailViewModel(database, null));
+            var raised = new List<string>();
+            users.PropertyChanged += (s, e) => raised.Add(e.PropertyName);
+
+            Assert.False(users.CanEditUsers);
+
+            // With users off the built-in Service account is the current user: it may do everything.
+            users.CurrentUser = new UserViewModel(new User("LORLEDOR", string.Empty, string.Empty, "User", DateTime.MinValue, UserLevels.Service) { BuiltInUser = true });
+            Assert.True(users.CanEditUsers && users.CanCalibrate && users.CanEditRecipe && users.CanEditReport);
+
+            raised.Clear();
+            users.CurrentUser = new UserViewModel(new User("Ada", "Lovelace", "pw", "ada", DateTime.Now, UserLevels.User));
+
+            Assert.False(users.CanEditUsers || users.CanCalibrate || users.CanEditRecipe || users.CanEditReport);
+            Assert.Contains(nameof(UsersViewModel.CanEditUsers), raised);
         }
 
         [Fact]

@@ -246,10 +246,9 @@ namespace LS20.ViewModels.Recipes
 
             dialog.ShowDialogWithMainWindow();
             if (dialog.Result != DialogResult.Yes) return;
-            SelectedItem.DeleteRecipe();
-            Items.Remove(SelectedItem);
-            // Raised before the selection moves, so handlers get the recipe that was just removed.
-            RecipeDeletedEvent?.Invoke(this, SelectedItem);
+            var deletedRecipe = SelectedItem;
+            deletedRecipe.DeleteRecipe();
+            Items.Remove(deletedRecipe);
 
             // The list is never left empty. Deleting the last recipe recreates a "Basic" one, as
             // the constructor does.
@@ -264,6 +263,10 @@ namespace LS20.ViewModels.Recipes
             {
                 SelectedItem = Items[0];
             }
+
+            // Raised after the selection has moved, so a handler can follow it to the new recipe.
+            // The handlers are passed the recipe that was removed.
+            RecipeDeletedEvent?.Invoke(this, deletedRecipe);
         }
 
         private void SetDriverParticleSizesInRecipe(RecipeViewModel recipe)

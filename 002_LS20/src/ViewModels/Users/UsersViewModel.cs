@@ -122,8 +122,25 @@ namespace LS20.ViewModels.Users
                 // makes bound controls fetch a fresh command when the selection changes.
                 this.OnPropertyChanged(nameof(this.UnlockUserCommand));
                 this.OnPropertyChanged(nameof(this.CurrentUser));
+                // The permissions follow the current user's level.
+                this.OnPropertyChanged(nameof(this.CanEditUsers));
+                this.OnPropertyChanged(nameof(this.CanCalibrate));
+                this.OnPropertyChanged(nameof(this.CanEditRecipe));
+                this.OnPropertyChanged(nameof(this.CanEditReport));
             }
         }
+
+        /// <summary>
+        /// What the current user's level permits. With users off the built-in account is Service,
+        /// which may do everything; with nobody logged in nothing is permitted.
+        /// </summary>
+        public bool CanEditUsers => this.CurrentUserMay(UserPermissions.EditUsers);
+
+        public bool CanCalibrate => this.CurrentUserMay(UserPermissions.Calibration);
+
+        public bool CanEditRecipe => this.CurrentUserMay(UserPermissions.EditRecipe);
+
+        public bool CanEditReport => this.CurrentUserMay(UserPermissions.EditReport);
 
         /// <summary>
         /// Enables or disables users.
@@ -582,6 +599,11 @@ namespace LS20.ViewModels.Users
                 this.SetIdleDetectorViewModel();
                 this.logger.StoreEntry(AuditTrailMessage.UsersEnabled);
             }
+        }
+
+        private bool CurrentUserMay(UserPermissions permission)
+        {
+            return this.CurrentUser != null && User.CheckPermissions(this.CurrentUser.UserLevel, permission);
         }
 
         private UserViewModel GetDefaultUser()
