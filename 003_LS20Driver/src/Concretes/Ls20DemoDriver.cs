@@ -360,8 +360,7 @@ namespace LS20Driver.Concretes
 		}
 
 		/// <summary>
-		/// The result is cumulative, so channel 3 holds all three inputs and channel 5 holds only
-		/// p3. Worked example: (3500, 1200, 18, 2) gives 4718/6 ≈ 786.3, 1218/6 = 203 and 18/6 = 3.
+		/// Compares two comma-separated channel sets size by size, as numbers.
 		/// </summary>
 		private static bool SameSizes(string first, string second)
 		{
@@ -376,6 +375,10 @@ namespace LS20Driver.Concretes
 			return double.TryParse(size, NumberStyles.Float, CultureInfo.InvariantCulture, out var value) ? value : double.NaN;
 		}
 
+		/// <summary>
+		/// The result is cumulative, so channel 3 holds all three inputs and channel 5 holds only
+		/// p3. Worked example: (3500, 1200, 18, 2) gives 4718/6 ≈ 786.3, 1218/6 = 203 and 18/6 = 3.
+		/// </summary>
 		private static double[] CalcCounts(double p1, double p2, double p3, int millsPerSample)
 		{
 			return new double[] { 0, 0, 0, (p1 + p2 + p3) / (3 * millsPerSample), (p2 + p3) / (3 * millsPerSample), p3 / (3 * millsPerSample), 0, 0 };
