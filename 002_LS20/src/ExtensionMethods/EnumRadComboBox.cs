@@ -62,7 +62,7 @@ namespace LS20.ExtensionMethods
 		static void PropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
 		{
 			var comboBox = d as EnumRadComboBox;
-			if (comboBox == null)
+			if (comboBox == null || comboBox.Type == null)
 				return;
 
 			comboBox.BindItems(comboBox.Type);
