@@ -48,11 +48,11 @@ namespace LS20.ExtensionMethods
             if (reportViewModel.RatioEnabled)
             {
                 // n1 gives one decimal in the current culture, so a size of 2 prints as "2.0".
-                // Both sizes are looked up in ChannelSizes by the Divisor and Dividend indexes.
+                // Both sizes are looked up in ChannelSizes by the Dividend and Divisor indexes.
                 acceptanceCriteria += string.Format("{0} <= {1:n1}µ / {2:n1}µ <= {3}\n",
                     reportViewModel.RatioMin,
-                    reportViewModel.ChannelSizes[reportViewModel.Divisor],
                     reportViewModel.ChannelSizes[reportViewModel.Dividend],
+                    reportViewModel.ChannelSizes[reportViewModel.Divisor],
                     reportViewModel.RatioMax);
             }
 

@@ -51,11 +51,11 @@ namespace LS20.ExtensionMethods
 
             if (reportViewModel.RatioEnabled)
             {
-                // The size at index Divisor is written before the slash and the size at Dividend
+                // The size at index Dividend is written before the slash and the size at Divisor
                 // after it. Both are shown to one decimal place.
                 output +=
-                    $"{reportViewModel.RatioMin} <= {reportViewModel.ChannelSizes[reportViewModel.Divisor]:n1}µ / " +
-                    $"{reportViewModel.ChannelSizes[reportViewModel.Dividend]:n1}µ <= {reportViewModel.RatioMax}\n";
+                    $"{reportViewModel.RatioMin} <= {reportViewModel.ChannelSizes[reportViewModel.Dividend]:n1}µ / " +
+                    $"{reportViewModel.ChannelSizes[reportViewModel.Divisor]:n1}µ <= {reportViewModel.RatioMax}\n";
             }
 
             // When no threshold or ratio line was produced, the text falls back to the resource
