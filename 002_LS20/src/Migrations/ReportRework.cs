@@ -864,7 +864,11 @@ namespace LS20.Migrations
                 table: "Reports");
 
             migrationBuilder.DropColumn(
-                name: "Records",
+                name: "MovingRecords",
+                table: "Reports");
+
+            migrationBuilder.DropColumn(
+                name: "ResolutionRecords",
                 table: "Reports");
 
             migrationBuilder.DropColumn(
@@ -897,10 +901,6 @@ namespace LS20.Migrations
 
             migrationBuilder.DropColumn(
                 name: "ResolutionCriteria",
-                table: "Reports");
-
-            migrationBuilder.DropColumn(
-                name: "Results",
                 table: "Reports");
 
             migrationBuilder.DropColumn(
@@ -1431,7 +1431,7 @@ namespace LS20.Migrations
 
                     b.Property<string>("RecipeName");
 
-                    b.Property<string>("ResoluionRecords");
+                    b.Property<string>("ResolutionRecords");
 
                     b.Property<bool>("ReportCumulativeHistogramEnable");
 
@@ -1448,8 +1448,6 @@ namespace LS20.Migrations
                     b.Property<bool>("RequestContainerVolume");
 
                     b.Property<double>("ResolutionCriteria");
-
-                    b.Property<string>("Results");
 
                     b.Property<string>("RunData");
 
