@@ -177,7 +177,8 @@ namespace LS20.ViewModels
             {
                 Path = DirPath,
                 NotifyFilter = notifyFilter,
-                Filter = ext
+                Filter = ext,
+                IncludeSubdirectories = true
             };
 
             FileWatcher.Created += FileWatcherOnCreated;
