@@ -133,7 +133,7 @@ namespace LS20.ViewModels.Recipes
             NewRecipeErrorMessage = null;
             // The character check runs before the empty-name check, but an empty or
             // whitespace-only name is still reported first, with its own message.
-            var containsIllegalChars = new Regex(@"[\\\/:*?<>|]+$");
+            var containsIllegalChars = new Regex(@"[\\\/:*?<>|]");
             var regexMatch = containsIllegalChars.IsMatch(fileName);
             if (fileName.Trim() == string.Empty)
             {
