@@ -66,8 +66,8 @@ namespace LS20.ViewModels.Reports
         }
 
         /// <summary>
-        /// SelectedItems becomes null after the last report is deleted, which disables delete and
-        /// export.
+        /// SelectedItems is emptied and SelectedItem cleared after the last report is deleted, which
+        /// disables delete and export.
         /// </summary>
         public bool CanDelete => SelectedItems != null && SelectedItem != null;
         public bool CanExport => SelectedItems != null && SelectedItem != null;
@@ -196,7 +196,7 @@ namespace LS20.ViewModels.Reports
                     {
                         using (var stream = d.OpenFile())
                         {
-                            switch (Path.GetExtension(d.FileName))
+                            switch (Path.GetExtension(d.FileName).ToLowerInvariant())
                             {
                                 case ".pdf":
                                     // A stored PDF is written as is. The PDF is regenerated only
@@ -280,7 +280,7 @@ namespace LS20.ViewModels.Reports
                             // FileName above sends each report to its own file.
                             using (var stream = saveFileDialog.OpenFile())
                             {
-                                switch (Path.GetExtension(saveFileDialog.FileName))
+                                switch (Path.GetExtension(saveFileDialog.FileName).ToLowerInvariant())
                                 {
                                     case ".pdf":
                                         var data = item.GeneratedPDF == null
@@ -420,7 +420,7 @@ namespace LS20.ViewModels.Reports
                 // With no reports left, both selections are cleared so delete and export become
                 // unavailable.
                 SelectedItem = null;
-                SelectedItems = null;
+                SelectedItems = new System.Collections.ObjectModel.ObservableCollection<ReportViewModel>();
             }
             else
                 SelectedItem = Items.Last();
