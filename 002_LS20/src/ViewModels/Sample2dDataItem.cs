@@ -65,9 +65,11 @@ namespace LS20.ViewModels
         public static Sample2dDataItem operator -(Sample2dDataItem a, Sample2dDataItem b)
         {
             // The result length follows the same rule as in the addition.
+            var sign = 1.0;
             if (a.Data.Length > b.Data.Length)
             {
                 (a, b) = (b, a);
+                sign = -1.0;
             }
             
             var newData = new double[a.Data.GetLength(0), 2];
@@ -75,8 +77,8 @@ namespace LS20.ViewModels
             var blen = b.Data.GetLength(0);
             for (var i = 0; i < a.Data.GetLength(0); i++)
             {
-                newData[i, 0] = i < blen ? a.Data[i, 0] - b.Data[i, 0] : a.Data[i, 0];
-                newData[i, 1] = i < blen ? a.Data[i, 1] - b.Data[i, 1] : a.Data[i, 1];
+                newData[i, 0] = sign * (i < blen ? a.Data[i, 0] - b.Data[i, 0] : a.Data[i, 0]);
+                newData[i, 1] = sign * (i < blen ? a.Data[i, 1] - b.Data[i, 1] : a.Data[i, 1]);
             }
             
             return new Sample2dDataItem(newData);
