@@ -69,9 +69,11 @@ namespace LS20.ViewModels
         public static SampleDataItem operator -(SampleDataItem a, SampleDataItem b)
         {
             // The length rule matches the addition.
+            double sign = 1;
             if (a.Data.Length > b.Data.Length)
             {
                 (a,b) = (b,a);
+                sign = -1;
             }
             
             double[] newData = new double[a.Data.Length];
@@ -79,7 +81,7 @@ namespace LS20.ViewModels
             int blen = b.Data.Length;
             for (int i = 0; i < a.Data.Length; i++)
             {
-                newData[i] = i < blen ? a.Data[i] - b.Data[i] : a.Data[i];
+                newData[i] = i < blen ? sign * (a.Data[i] - b.Data[i]) : a.Data[i];
             }
             
             return new SampleDataItem(newData);
