@@ -21,6 +21,7 @@ namespace LS20.ViewModels.Settings
         private readonly UserViewModel user;
         private int oldSyringeSize;
         private bool valueChanged;
+        private Task initialRead;
 
         public SyringeSettingsViewModel(
             Ls20ViewModel ls20,
@@ -66,7 +67,8 @@ namespace LS20.ViewModels.Settings
 
         private async void InitiateSyringeSettings()
         {
-            await SetCurrentSyringeSize();
+            initialRead = SetCurrentSyringeSize();
+            await initialRead;
         }
 
         private async void LoadSyringe()
@@ -74,6 +76,13 @@ namespace LS20.ViewModels.Settings
             // Expects the "N ml" form built in the constructor: the text before the first space is
             // the size, so "10 ml" gives 10. A string with no space makes IndexOf return -1 and
             // Substring throw.
+            var chosen = SelectedSyringeSizeString;
+            await initialRead;
+            if (chosen != null)
+            {
+                SelectedSyringeSizeString = chosen;
+            }
+
             var s = SelectedSyringeSizeString.Substring(0, SelectedSyringeSizeString.IndexOf(' '));
             SelectedSyringeSize = int.Parse(s, CultureInfo.InvariantCulture);
             // The size is written to the instrument and audited only when it differs from the one
