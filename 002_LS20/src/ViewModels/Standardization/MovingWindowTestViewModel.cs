@@ -340,7 +340,7 @@ namespace LS20.ViewModels.Standardization
                 // the center of the sample just judged. This is the value that WriteConfig writes.
                 if (CloseEnough())
                 {
-                    MovingWindowResult = ObservedParticleSizeError > ExpectedParticleSizeError ? TestResults.Failed : TestResults.Passed;
+                    MovingWindowResult = Math.Abs(ObservedParticleSizeError) > ExpectedParticleSizeError ? TestResults.Failed : TestResults.Passed;
                     break;
                 }
 
