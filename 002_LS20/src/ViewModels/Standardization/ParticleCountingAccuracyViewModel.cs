@@ -603,8 +603,13 @@ namespace LS20.ViewModels.Standardization
         private async void TakeSolution()
         {
             TestStarted = true;
-            // Set before the await so the solution button disables while the run is in progress.
+            // Set before the first await so the solution button disables while the run is in progress.
             SolutionStarted = true;
+            if (!BlankSolutionTaken)
+            {
+                MainWindowViewModel.Sampling = true;
+                await Init();
+            }
             solution = await TakeSample(false);
             SolutionTaken = true;
             // Must come before CalculateResults, which reads solution on the same scale as the
