@@ -302,6 +302,7 @@ namespace LS20.ViewModels.Standardization
             // Sampling is cleared on calculation, not on stop, so the session lasts until a result
             // exists.
             MainWindowViewModel.Sampling = false;
+            CanStartTest = true;
         }
 
         private void Cancel([NotNull] SampleFlowRateWindow window)
