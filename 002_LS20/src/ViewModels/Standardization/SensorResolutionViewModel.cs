@@ -223,8 +223,11 @@ namespace LS20.ViewModels.Standardization
 
                 if (data == null)
                 {
-                    // A missing sample returns at once, skipping the result defaulting and the
-                    // status reset below.
+                    // A missing sample returns at once, skipping the result defaulting below; the
+                    // status is reset so the test can be started again.
+                    TestStarted = false;
+                    Ls20.DeviceStatus = Ls20ViewModel.DeviceStatusView.Idle;
+                    MainWindowViewModel.Sampling = false;
                     return;
                 }
 
