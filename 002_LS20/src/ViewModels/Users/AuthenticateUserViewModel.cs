@@ -144,6 +144,14 @@ namespace LS20.ViewModels.Users
             bool correctPassword = false;
             if (foundUser != null)
             {
+                UserViewModel = foundUser;
+                if (CheckAccountLocked())
+                {
+                    ErrorMessage = AuthenticationErrorExt.CreateErrorMessage(Math.Ceiling(UserViewModel.UserUnlockTime.Subtract(DateTime.Now).TotalMinutes).ToString());
+                    UserViewModel = null;
+                    return;
+                }
+
                 correctAdminLevel = foundUser.UserLevel == UserLevels.Admin;
                 correctPassword = foundUser.VerifyUserPassword(window.PasswordBox.Password);
             }
@@ -152,14 +160,20 @@ namespace LS20.ViewModels.Users
             // does not tell which one was wrong.
             if (correctAdminLevel && correctPassword)
             {
-                Authenticated = true;
                 UserViewModel = foundUser;
+                AuthenticateUser();
                 window.Close();
             }
             else
             {
                 ErrorMessage = (string)Application.Current.TryFindResource(@"InvalidAdminCredentials");
                 Authenticated = false;
+                if (foundUser != null && !correctPassword)
+                {
+                    IncrementFailedLogins();
+                }
+
+                UserViewModel = null;
             }
         }
 
