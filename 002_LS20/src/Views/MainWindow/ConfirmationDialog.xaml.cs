@@ -220,6 +220,11 @@ public partial class ConfirmationDialog
                 Button1.Content = "Yes";
                 Button2.Content = "No";
                 break;
+            case MessageBoxButtons.RetryCancel:
+                Button0.Visibility = Visibility.Collapsed;
+                Button1.Content = "Retry";
+                Button2.Content = "Cancel";
+                break;
         }
     }
 
