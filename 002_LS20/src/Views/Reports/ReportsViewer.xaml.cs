@@ -28,8 +28,16 @@ public partial class ReportsViewer : UserControl
     /// </summary>
     public ReportsViewModel ViewModel => this.DataContext as ReportsViewModel;
 
+    private int selectionVersion;
+
     private async void PdfReportsOnSelectionChanged(object sender, SelectionChangeEventArgs selectionChangeEventArgs)
     {
+        int version = ++this.selectionVersion;
+        if (this.ViewModel == null)
+        {
+            return;
+        }
+
         // A fresh collection is built on every change so that SelectedItems mirrors the grid
         // exactly. Items that are not ReportViewModel are added as null.
         this.ViewModel.SelectedItems = new ObservableCollection<ReportViewModel>();
@@ -50,7 +58,13 @@ public partial class ReportsViewer : UserControl
             // generates the preview.
             if (this.ViewModel.SelectedItem.GeneratedPDF == null)
             {
-                this.PdfViewer.DocumentSource = await this.ViewModel.GeneratePDFPreview(this.ViewModel.SelectedItem);
+                var source = await this.ViewModel.GeneratePDFPreview(this.ViewModel.SelectedItem);
+                if (version != this.selectionVersion)
+                {
+                    return;
+                }
+
+                this.PdfViewer.DocumentSource = source;
                 this.PdfViewer.ScaleMode = ScaleMode.FitToWidth;
             }
             else
