@@ -152,9 +152,9 @@ namespace LS20Driver.Concretes
             var modelArray = (await this.modbusMaster.ReadHoldingRegistersAsync(this.slaveAddress, (ushort)ModbusAddress.ModelName, 6)).Select(x => (uint)x).ToArray();
             var modelName = modelArray.Aggregate(string.Empty, (current, dat) => current + ConvertToAscii(dat.ToString("X")));
             var indexOf = modelName.IndexOf('\0');
-            // IndexOf returns -1 when no null is present, and Substring then throws, so the name
-            // must be null-terminated within the twelve characters.
-            modelName = modelName.Substring(0, indexOf);
+            // IndexOf returns -1 when no null is present, and the whole text is then kept as the
+            // name.
+            modelName = indexOf >= 0 ? modelName.Substring(0, indexOf) : modelName;
             // Names carrying a suffix after an underscore are cut back to the base model name.
             if (modelName.Contains('_'))
             {
