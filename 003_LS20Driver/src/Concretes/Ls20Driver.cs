@@ -162,6 +162,7 @@ namespace LS20Driver.Concretes
                 newSizes[i] = interpolate.Interpolate(newVoltages[i], 2);
             }
             await WriteUserDefinedVoltages(newVoltages);
+            await WriteUserParticleChannelSizes(newSizes.Select(x => x.ToString("N2", CultureInfo.InvariantCulture)).ToArray());
             return newSizes;
         }
         public abstract Task<bool> SetStirSpeed(int speed);
