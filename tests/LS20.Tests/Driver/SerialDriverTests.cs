@@ -100,6 +100,29 @@ namespace LS20.Tests.Driver
             var sizes = new[] { 1.0, 2, 5, 10, 15, 25, 45, 50 };
             await driver.SetUserDefinedSizes(sizes);
             Assert.Equal(sizes, await driver.GetUserDefinedSizes());
+
+            // Voltages set directly bring the sizes they stand for to the instrument as well.
+            var voltageSizes = await driver.SetUserDefinedVoltage(written);
+            Assert.Equal(voltageSizes, await driver.GetUserDefinedSizes());
+        }
+
+        [Fact]
+        public async Task ModelNameFillingAllTwelveCharactersIsRead()
+        {
+            using var link = new InstrumentLink();
+            using (var port = new SerialPort(link.Port, 19200))
+            {
+                port.Open();
+                using var master = new ModbusFactory().CreateAsciiMaster(new SerialPortAdapter(port));
+                var name = "LS-60_SERIES";
+                for (var i = 0; i < 6; i++)
+                {
+                    await master.WriteSingleRegisterAsync(1, (ushort)(14 + i), (ushort)((name[2 * i] << 8) | name[(2 * i) + 1]));
+                }
+            }
+
+            using var driver = LsModbusFactory.ParseConnectionString("Serial~" + link.Port);
+            Assert.Equal("LS-60", await driver.GetModelName());
         }
 
         [Fact]
