@@ -220,7 +220,7 @@ namespace LS20Driver.Concretes
 
         public abstract Task<bool> WriteUserDefinedVoltages(System.Collections.Generic.IEnumerable<int> voltages);
 
-        public abstract Task<bool> WriteUserParticleChannelSizes(System.Collections.Generic.IEnumerable<string> articleSizeStrings);
+        public abstract Task<bool> WriteUserParticleChannelSizes(System.Collections.Generic.IEnumerable<string> particleSizeStrings);
 
         public abstract Task<bool> WriteViewVolume(double viewVolume);
 
