@@ -4,6 +4,7 @@ using System.IO.Ports;
 using System.Linq;
 using System.Threading.Tasks;
 using LS20Driver.Concretes;
+using LS20Driver.Enums;
 using NModbus;
 using NModbus.Serial;
 
@@ -103,7 +104,7 @@ namespace LS20Driver
         {
             // Reads six registers from slave 1 at address 14; each register holds two ASCII
             // characters, so the name is at most twelve characters.
-            var response = await master.ReadHoldingRegistersAsync(1, 14, 6);
+            var response = await master.ReadHoldingRegistersAsync(1, (ushort)ModbusAddress.ModelName, 6);
             var modelName = response.Select(x => (uint)x).ToArray().Aggregate(string.Empty,
                                                                               (current, dat) =>
                                                                                   current +
@@ -117,7 +118,7 @@ namespace LS20Driver
 
         private static async Task<string> GetSerialNumber(IModbusMaster master)
         {
-            var response = await master.ReadHoldingRegistersAsync(1, 4, 2);
+            var response = await master.ReadHoldingRegistersAsync(1, (ushort)ModbusAddress.SerialNumber, 2);
             // The two registers are reversed so the low word comes first; on a little-endian host
             // this rebuilds the 32-bit value from high word then low word.
             var firstBitChars = response.Reverse().SelectMany(x => BitConverter.GetBytes(x).ToArray()).ToArray();

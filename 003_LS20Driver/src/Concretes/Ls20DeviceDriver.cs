@@ -295,8 +295,7 @@ namespace LS20Driver.Concretes
 
         public override async Task<bool> UnloadSyringe()
         {
-            // Register 1 is the command register, written here by its raw number.
-            await this.modbusMaster.WriteSingleRegisterAsync(1, 1, (ushort)ModbusCommands.UnloadSyringe).ConfigureAwait(false);
+            await this.modbusMaster.WriteSingleRegisterAsync(1, (ushort)ModbusAddress.CommandRegister, (ushort)ModbusCommands.UnloadSyringe).ConfigureAwait(false);
 
             return true;
         }
@@ -434,7 +433,7 @@ namespace LS20Driver.Concretes
             // one-second cycle; the normal timeout is restored only if the read succeeds.
             this.modbusMaster.Transport.ReadTimeout = 100;
 
-            var particleSizes = await this.modbusMaster.ReadInputRegistersAsync(1, 8, 16).ConfigureAwait(false);
+            var particleSizes = await this.modbusMaster.ReadInputRegistersAsync(1, (ushort)ModbusAddress.ParticleDataStarting, 16).ConfigureAwait(false);
             this.modbusMaster.Transport.ReadTimeout = 1000;
             return Array.ConvertAll(this.FormatModbusData(particleSizes), s => (double)s);
         }
