@@ -80,8 +80,8 @@ namespace LS20.Tests.Driver
             using var port = new SerialPort(link.Port, 19200);
             port.Open();
             using var master = new ModbusFactory().CreateAsciiMaster(new SerialPortAdapter(port));
-            Assert.Equal(700, (await master.ReadHoldingRegistersAsync(1, 44, 1))[0]);
-            Assert.Equal((ushort)ModbusCommands.UnloadSyringe, (await master.ReadHoldingRegistersAsync(1, 1, 1))[0]);
+            Assert.Equal(700, (await master.ReadHoldingRegistersAsync(1, (ushort)ModbusAddress.StirSpeed, 1))[0]);
+            Assert.Equal((ushort)ModbusCommands.UnloadSyringe, (await master.ReadHoldingRegistersAsync(1, (ushort)ModbusAddress.CommandRegister, 1))[0]);
         }
 
         [Fact]
@@ -117,7 +117,7 @@ namespace LS20.Tests.Driver
                 var name = "LS-60_SERIES";
                 for (var i = 0; i < 6; i++)
                 {
-                    await master.WriteSingleRegisterAsync(1, (ushort)(14 + i), (ushort)((name[2 * i] << 8) | name[(2 * i) + 1]));
+                    await master.WriteSingleRegisterAsync(1, (ushort)((int)ModbusAddress.ModelName + i), (ushort)((name[2 * i] << 8) | name[(2 * i) + 1]));
                 }
             }
 
