@@ -561,9 +561,19 @@ namespace LS20.ViewModels
             // first divided by the multiplier so both values are in the same units.
             var delay = Math.Abs((Ls20Driver.PlatformHeight / platformHeightMultiplier) - newHeight) * 100;
 
-            if (!await Ls20Driver.SetPlatformHeight(newHeight * platformHeightMultiplier).ConfigureAwait(true))
+            try
             {
-                throw new Exception("Unable to change height.");
+                if (!await Ls20Driver.SetPlatformHeight(newHeight * platformHeightMultiplier).ConfigureAwait(true))
+                {
+                    throw new Exception("Unable to change height.");
+                }
+            }
+            catch
+            {
+                // A refused move leaves the platform still, so its commands stay enabled; the
+                // failure still reaches the caller.
+                IsPlatformStationary = true;
+                throw;
             }
 
             await Task.Delay(delay);
@@ -653,21 +663,23 @@ namespace LS20.ViewModels
         }
 
         /// <summary>
-        /// Edits the current array in place, then sends it to the driver.
+        /// Edits a copy of the current array, then sends it to the driver; the new array raises
+        /// its change, and arrays shared with the old one, such as CalibrationSizes, stay as they are.
         /// </summary>
         public Task<bool> UpdateUserChannel(int index, double newSize, double d = 0)
         {
-            UserDefinedChannelSizes[index] = newSize;
+            var sizes = UserDefinedChannelSizes.ToArray();
+            sizes[index] = newSize;
             if (d > 0)
             {
                 // Neighbouring channels are placed a fraction d below and above the new size. For
                 // example, newSize 10 with d 0.1 gives 9 and 11. When d > 0, index must be between
                 // 1 and Length - 2.
-                UserDefinedChannelSizes[index - 1] = Math.Round(newSize - (newSize * d), 2);
-                UserDefinedChannelSizes[index + 1] = Math.Round(newSize + (newSize * d), 2);
+                sizes[index - 1] = Math.Round(newSize - (newSize * d), 2);
+                sizes[index + 1] = Math.Round(newSize + (newSize * d), 2);
             }
 
-            return SetUserSizes(UserDefinedChannelSizes);
+            return SetUserSizes(sizes);
         }
 
         public async Task<int[]> WriteCalibrationChannelVoltage(int index, int newVoltage)

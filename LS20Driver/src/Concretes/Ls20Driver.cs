@@ -10,7 +10,9 @@ namespace LS20Driver.Concretes
     public abstract class Ls20Driver : ILs20Driver, IDisposable
     {
         private CancellationTokenSource cancellationTokenSource;
+        private int flowRate;
         private int flowRateMultiplier;
+        private int millilitersRead;
         private int totalMilliliters;
         private int totalMillilitersTaken;
 
@@ -76,9 +78,11 @@ namespace LS20Driver.Concretes
 
             var flowRate = await GetFlowRate();
 
-            // Integer division gives the number of one-second slices per millilitre, e.g. 60/20 =
-            // 3. A flow rate above 60 gives 0, and a flow rate of 0 throws.
+            // Integer division gives the whole one-second slices per millilitre, e.g. 60/20 = 3;
+            // GetOneMilliterSample carries the rest on. A flow rate of 0 throws.
             flowRateMultiplier = 60 / flowRate;
+            this.flowRate = flowRate;
+            millilitersRead = 0;
 
             var allSamples = new double[desiredSamples][];
             try
@@ -261,8 +265,13 @@ namespace LS20Driver.Concretes
 
         internal async Task<double[]> GetOneMilliterSample()
         {
-            var dataSlices = new double[flowRateMultiplier][];
-            for (var i = 0; i < flowRateMultiplier; i++)
+            // A millilitre reads its whole slices and one more each time the rest carried over
+            // the run makes a whole second, so 25 ml/min reads 2, 2, 3, 2, 3, ... slices. Above
+            // 60 ml/min a millilitre still reads one slice.
+            millilitersRead++;
+            var sliceCount = System.Math.Max(1, flowRateMultiplier + (millilitersRead * (60 % flowRate) / flowRate) - ((millilitersRead - 1) * (60 % flowRate) / flowRate));
+            var dataSlices = new double[sliceCount][];
+            for (var i = 0; i < sliceCount; i++)
             {
                 // It polls every 200 ms until the device reports new data; the delay throws when
                 // the token is cancelled.

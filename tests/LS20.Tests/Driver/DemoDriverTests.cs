@@ -60,6 +60,26 @@ namespace LS20.Tests.Driver
             Assert.Equal(0.05, await ls60.GetViewVolume());
         }
 
+        /// <summary>The demo instrument at another flow rate; each one-second slice counts 1 on channel 8.</summary>
+        private sealed class FlowRateDemoDriver : Ls20DemoDriver
+        {
+            private readonly int flowRate;
+
+            public FlowRateDemoDriver(int flowRate) : base("LS-20", "1.0,2.0,5.0,7.0,10.0,15.0,25.0,50.0", 10, DateTime.Today, false) => this.flowRate = flowRate;
+
+            public override Task<int> GetFlowRate() => Task.FromResult(this.flowRate);
+        }
+
+        [Fact]
+        public async Task FlowRatesThatDoNotDivideAMinuteReadTheWholeVolume()
+        {
+            // 5 ml at 25 ml/min take 12 seconds: millilitres of 2, 2, 3, 2 and 3 slices.
+            Assert.Equal(12, Assert.Single(await new FlowRateDemoDriver(25).NewSampleRun(1, 5, 0, null, null))[7]);
+
+            // Above 60 ml/min a millilitre is shorter than a slice; it still reads one.
+            Assert.Equal(2, Assert.Single(await new FlowRateDemoDriver(120).NewSampleRun(1, 2, 0, null, null))[7]);
+        }
+
         [Theory]
         [InlineData("Bogus~LS-20~10 ml~05/01/2025~1.0,2.0~False")]
         [InlineData("Demo~LS-20~10 ml~05/01/2025~1.0,2.0")]

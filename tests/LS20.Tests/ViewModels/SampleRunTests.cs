@@ -72,6 +72,18 @@ namespace LS20.Tests.ViewModels
         }
 
         [Fact]
+        public async Task PlatformMoveTheInstrumentRefusesLeavesThePlatformCommandsEnabled()
+        {
+            using var link = new LS20.Tests.Driver.InstrumentLink();
+            using var ls20 = await Ls20ViewModel.Connect("Serial~" + link.Port);
+            await ls20.SetPlatformHeight(0);
+
+            // A step down from home asks for a height below 0, which the instrument's register can't hold.
+            await Assert.ThrowsAsync<OverflowException>(() => ls20.SetPlatformHeight(-1));
+            Assert.True(ls20.IsPlatformStationary);
+        }
+
+        [Fact]
         public void ThresholdsAndRatioRaiseAlarmsOnlyWhenCrossed()
         {
             var counts = new double[] { 800, 400, 200, 100, 50, 25, 10, 5 };

@@ -1,6 +1,11 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
+using System.Threading.Tasks;
 using LS20.ExtensionMethods;
 using LS20.Models.Report;
+using LS20.ViewModels;
 using LS20.ViewModels.Reports;
 using LS20.ViewModels.Standardization;
 using Newtonsoft.Json;
@@ -19,6 +24,21 @@ namespace LS20.Tests.ViewModels
 
             Assert.Equal(new[] { 1, 2, 4, 6 }, new[] { 0.5, 0.7, 1.3, 2.5 }.Select(ls60Sizes.ClosestTo));
             Assert.Equal(5, ls20Sizes.ClosestTo(12.6));
+        }
+
+        [Fact]
+        public async Task ChannelSizeSetForATestReachesTheView()
+        {
+            using var ls20 = await Ls20ViewModel.Connect($"Demo~LS-20~10 ml~{DateTime.Today.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture)}~1.0,2.0,5.0,7.0,10.0,15.0,25.0,50.0~False");
+            var before = ls20.UserDefinedChannelSizes;
+            var changed = new List<string>();
+            ls20.PropertyChanged += (s, e) => changed.Add(e.PropertyName);
+
+            await ls20.UpdateUserChannel(4, 12, 0.1);
+
+            Assert.Contains(nameof(Ls20ViewModel.UserDefinedChannelSizes), changed);
+            Assert.Equal(new[] { 1.0, 2, 5, 10.8, 12, 13.2, 25, 50 }, ls20.UserDefinedChannelSizes);
+            Assert.Equal(new[] { 1.0, 2, 5, 7, 10, 15, 25, 50 }, before);
         }
 
         [Fact]

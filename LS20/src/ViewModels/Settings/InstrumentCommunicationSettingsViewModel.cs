@@ -147,14 +147,15 @@ namespace LS20.ViewModels.Settings
         {
             try
             {
+                // Defaults come first so that fields the string does not carry, such as all demo
+                // settings for a serial connection, still have values, also when the string is
+                // null or its type unknown.
+                LoadDefaultValues();
                 var connectionParameters = connectionString.Split('~');
 
                 var type = (ConnectionTypes)Enum.Parse(typeof(ConnectionTypes), connectionParameters[0]);
                 ConnectionType = type;
 
-                // Defaults come first so that fields the string does not carry, such as all demo
-                // settings for a serial connection, still have values.
-                LoadDefaultValues();
                 switch (type)
                 {
                     case ConnectionTypes.Serial:
