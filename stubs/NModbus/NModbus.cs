@@ -169,20 +169,29 @@ namespace NModbus
 
         private byte[] ReadFrame(SerialPort port)
         {
-            // One deadline for the whole reply; a late reply is left for DiscardInBuffer.
+            // One deadline for the whole reply; a late reply is left for DiscardInBuffer. The reply
+            // is read in chunks of what has come, as a read a character costs a round trip.
             var deadline = DateTime.UtcNow.AddMilliseconds(this.transport.ReadTimeout);
             var text = new StringBuilder();
             var started = false;
+            var chunk = new byte[256];
+            int count = 0, next = 0;
             while (true)
             {
-                var left = (int)(deadline - DateTime.UtcNow).TotalMilliseconds;
-                if (left <= 0)
+                if (next == count)
                 {
-                    throw new TimeoutException("No reply from the Modbus slave.");
+                    var left = (int)(deadline - DateTime.UtcNow).TotalMilliseconds;
+                    if (left <= 0)
+                    {
+                        throw new TimeoutException("No reply from the Modbus slave.");
+                    }
+
+                    port.ReadTimeout = left;
+                    count = port.Read(chunk, 0, chunk.Length);
+                    next = 0;
                 }
 
-                port.ReadTimeout = left;
-                var c = (char)port.ReadChar();
+                var c = (char)chunk[next++];
                 if (c == ':')
                 {
                     started = true;
