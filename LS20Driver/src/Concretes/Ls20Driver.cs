@@ -269,7 +269,8 @@ namespace LS20Driver.Concretes
             // the run makes a whole second, so 25 ml/min reads 2, 2, 3, 2, 3, ... slices. Above
             // 60 ml/min a millilitre still reads one slice.
             millilitersRead++;
-            var sliceCount = System.Math.Max(1, flowRateMultiplier + (millilitersRead * (60 % flowRate) / flowRate) - ((millilitersRead - 1) * (60 % flowRate) / flowRate));
+            var rest = 60 % flowRate;
+            var sliceCount = System.Math.Max(1, flowRateMultiplier + (millilitersRead * rest / flowRate) - ((millilitersRead - 1) * rest / flowRate));
             var dataSlices = new double[sliceCount][];
             for (var i = 0; i < sliceCount; i++)
             {
