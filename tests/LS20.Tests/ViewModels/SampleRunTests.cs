@@ -15,7 +15,7 @@ namespace LS20.Tests.ViewModels
     /// <summary>A run on the demo instrument, and the alarm rules the run model applies.</summary>
     public class SampleRunTests
     {
-        private static readonly string DemoConnection =
+        internal static readonly string DemoConnection =
             $"Demo~LS-20~10 ml~{DateTime.Today.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture)}~1.0,2.0,5.0,7.0,10.0,15.0,25.0,50.0~False";
 
         private static Recipe NewRecipe(int samples)

@@ -1,6 +1,4 @@
-using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using LS20.ExtensionMethods;
@@ -29,7 +27,7 @@ namespace LS20.Tests.ViewModels
         [Fact]
         public async Task ChannelSizeSetForATestReachesTheView()
         {
-            using var ls20 = await Ls20ViewModel.Connect($"Demo~LS-20~10 ml~{DateTime.Today.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture)}~1.0,2.0,5.0,7.0,10.0,15.0,25.0,50.0~False");
+            using var ls20 = await Ls20ViewModel.Connect(SampleRunTests.DemoConnection);
             var before = ls20.UserDefinedChannelSizes;
             var changed = new List<string>();
             ls20.PropertyChanged += (s, e) => changed.Add(e.PropertyName);
